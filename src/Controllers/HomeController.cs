@@ -30,6 +30,10 @@ namespace TelerikGridState.Controllers
 
         public ActionResult Refresh(int currentPage, string orderBy, string filterBy, string groupBy)
         {
+            ViewData["page"] = currentPage;
+            ViewData["orderBy"] = orderBy;
+            ViewData["filter"] = filterBy;
+            ViewData["groupBy"] = groupBy;
             return View("Index");
         }
 
