@@ -36,7 +36,8 @@ namespace Telerik.Web.Mvc
             var groups = Split(form["groupBy"], "~");
             foreach (var sort in groups.Concat(Split(form["orderBy"], "~")).Reverse())
             {
-                Func<object, object> key = row => Value(row, sort.Split('-')[0]);
+                var member = sort.Split('-')[0];
+                Func<object, object> key = row => Value(row, member);
                 rows = sort.EndsWith("-desc") ? rows.OrderByDescending(key) : rows.OrderBy(key);
             }
 
