@@ -12,10 +12,10 @@ namespace TelerikGridState.Controllers
     public class GridStateReaderAttribute : ActionFilterAttribute
     {
 
-        private string __gridKey;
+        private string _gridKey;
         public GridStateReaderAttribute(string gridKey)
         {
-            __gridKey = gridKey;
+            _gridKey = gridKey;
         }
         
         public override void OnActionExecuting(ActionExecutingContext filterContext)
@@ -25,9 +25,9 @@ namespace TelerikGridState.Controllers
             var request = filterContext.HttpContext.Request;
 
             string[] fields = new string[4] { "page", "orderBy", "filter", "groupBy" };
-            if (request.Cookies[__gridKey]!=null)
+            if (request.Cookies[_gridKey]!=null)
             {
-                var cookie = request.Cookies[__gridKey];
+                var cookie = request.Cookies[_gridKey];
                 foreach(string field in fields)
                     vdict[field] = cookie.Values[field];
             }

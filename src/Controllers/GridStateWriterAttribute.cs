@@ -10,11 +10,11 @@ namespace TelerikGridState.Controllers
     /// </summary>
     public class GridStateWriterAttribute : ActionFilterAttribute
     {
-        private string __GridKey;
+        private string _gridKey;
         private string[] additionalValues;
         public GridStateWriterAttribute(string gridKey)
         {
-            __GridKey = gridKey;
+            _gridKey = gridKey;
             
         }
 
@@ -28,9 +28,9 @@ namespace TelerikGridState.Controllers
             var nameValCol = request.Form;
             string[] fields = new string[4] { "page", "orderBy", "filter", "groupBy" };
             
-            if(request.Cookies[__GridKey]!=null)
+            if(request.Cookies[_gridKey]!=null)
             {
-                var cookie = request.Cookies[__GridKey];
+                var cookie = request.Cookies[_gridKey];
                 foreach(var field in fields)
                 {
                     // A form field that was not posted counts as equal to an empty cookie value.
@@ -48,7 +48,7 @@ namespace TelerikGridState.Controllers
             // instead expire the cookie with one dated a day back, so the browser drops it.
             if(!areEqual)
             {
-                var cookie = new HttpCookie(__GridKey);
+                var cookie = new HttpCookie(_gridKey);
                 foreach(var field in fields)
                 {
                     cookie.Values[field] = nameValCol[field];
@@ -58,7 +58,7 @@ namespace TelerikGridState.Controllers
             }
             else
             {
-                var cookie = new HttpCookie(__GridKey);
+                var cookie = new HttpCookie(_gridKey);
                 cookie.Expires = DateTime.Now.AddDays(-1d);
                 filterContext.HttpContext.Response.Cookies.Add(cookie);
             }
