@@ -25,7 +25,7 @@ namespace TelerikGridState.Controllers
 
             bool areEqual = true;
 
-            var nameValCol = request.Form;
+            var form = request.Form;
             string[] fields = new string[4] { "page", "orderBy", "filter", "groupBy" };
             
             if(request.Cookies[_gridKey]!=null)
@@ -34,7 +34,7 @@ namespace TelerikGridState.Controllers
                 foreach(var field in fields)
                 {
                     // A form field that was not posted counts as equal to an empty cookie value.
-                    if (AreEqual(nameValCol[field], cookie.Values[field]) == false)
+                    if (AreEqual(form[field], cookie.Values[field]) == false)
                     {
                         areEqual = false;
                         break;
@@ -51,7 +51,7 @@ namespace TelerikGridState.Controllers
                 var cookie = new HttpCookie(_gridKey);
                 foreach(var field in fields)
                 {
-                    cookie.Values[field] = nameValCol[field];
+                    cookie.Values[field] = form[field];
                 }
                 // No Expires is set, so this is a session cookie.
                 HttpContext.Current.Response.Cookies.Add(cookie);
