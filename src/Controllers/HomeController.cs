@@ -20,11 +20,6 @@ namespace TelerikGridState.Controllers
         [GridStateReader("Main")]
         public ActionResult Index()
         {
-            var bleh = ViewData["page"];
-            var blargh = ViewData["orderBy"];
-            var bah = ViewData["filter"];
-            var boo = ViewData["groupBy"];
-
             return View();
         }
 
